@@ -203,6 +203,7 @@ public static class Program
 		respawn.spawnPoints = Enumerable.Range(1, 5).Select(i => Place("SpawnPoint" + i, i * 40, 0, 0)).ToArray();
 		RefillFuel fuel = Add<RefillFuel>(player);
 		fuel.countdownText = Make<Image>("gauge");
+		fuel.menu.SetActive(false);
 		player.AddComponent<distance>();
 		directionalArrow arrow = new GameObject("Arrow").AddComponent<directionalArrow>();
 		arrow.pivot = new GameObject("pivot").transform;
