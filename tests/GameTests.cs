@@ -1,5 +1,4 @@
 using System.IO;
-using System.Linq;
 using EVP;
 using UnityEngine;
 using UnityEngine.SceneManagement;
