@@ -106,12 +106,12 @@ public static class Program
 		foreach (GameObject g in Host.objects.Where(g => g.activeSelf))
 		{
 			string line = $"  {g.name} at {g.transform.position} turned {g.transform.rotation}";
-			if (g.GetComponent<Text>())
-				line += $" text \"{g.GetComponent<Text>().text}\"";
-			if (g.GetComponent<Image>())
-				line += $" fill {g.GetComponent<Image>().fillAmount:0.##}";
-			if (g.GetComponent<Camera>())
-				line += $" field of view {g.GetComponent<Camera>().fieldOfView:0.#}";
+			if (g.GetComponent<Text>() is Text text)
+				line += $" text \"{text.text}\"";
+			if (g.GetComponent<Image>() is Image image)
+				line += $" fill {image.fillAmount:0.##}";
+			if (g.GetComponent<Camera>() is Camera camera)
+				line += $" field of view {camera.fieldOfView:0.#}";
 			foreach (Behaviour b in g.GetComponents<Behaviour>().Where(b => !b.enabled))
 				line += $" {b.GetType().Name} off";
 			Console.WriteLine(line);
