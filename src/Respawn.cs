@@ -10,12 +10,12 @@ public class Respawn : MonoBehaviour {
 
 	// GameObject for text to appear when you fall in water.
 	public GameObject TextField;
-	private bool F1;
+	private bool canRespawn;
 	public int randomNum = 0;
 
 	// Use this for initialization
 	void Start () {
-		F1 = true;
+		canRespawn = true;
 		TextField.SetActive (false);
 	}
 
@@ -31,9 +31,9 @@ public class Respawn : MonoBehaviour {
 		// Text appears about Respawing due to bad driving.
 			TextField.SetActive (true);
 		// to make sure one coroutine is called.
-			if (F1 == true) {
+			if (canRespawn == true) {
 				StartCoroutine (Respawning ());
-				F1 = false;
+				canRespawn = false;
 			}
 			}
 	}
@@ -51,7 +51,7 @@ public class Respawn : MonoBehaviour {
 		// Reset car.
 		GetComponent<EVP.VehicleStandardInput> ().ResetCar ();
 		//boolean becomes true;
-		F1 = true;
+		canRespawn = true;
 
 	}
 }
