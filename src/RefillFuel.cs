@@ -16,7 +16,7 @@ public class RefillFuel : MonoBehaviour {
 	/// Full tank, in seconds. The timer starts at only 5 seconds, so the first refill prompt comes
 	/// almost at once.
 	/// </summary>
-	private float temp = 120;
+	private float fullTank = 120;
 
 	void Awake()
 	{
@@ -33,7 +33,7 @@ public class RefillFuel : MonoBehaviour {
 	void FixedUpdate () {
 
 	// For refill fuel.
-		countdownText.fillAmount = timeLeft / temp;
+		countdownText.fillAmount = timeLeft / fullTank;
 		timeLeft -= Time.deltaTime;
 		
 		if( timeLeft <= 0 )
@@ -58,7 +58,7 @@ public class RefillFuel : MonoBehaviour {
 		if (GoogleAnalyticsV3.instance) {
 				GoogleAnalyticsV3.instance.LogScreen("Refill Button Pressed");
 		}
-		timeLeft = temp;
+		timeLeft = fullTank;
 		menu.SetActive (false);
 		FirstTime = true;
 		AudioListener.volume = 1;
