@@ -11,8 +11,8 @@ public class StartCount : MonoBehaviour {
 	public int countMax;
 	private int countDown;
 	// To disable car script.
-	private VehicleController ScriptDisable;
-	private TimerReduce TimerStop;
+	private VehicleController CarController;
+	private TimerReduce LevelTimer;
 
 	public Text GoGuiText;
 	public Text Thief;
@@ -41,14 +41,14 @@ public class StartCount : MonoBehaviour {
 	IEnumerator GameStart()
 	{
 	// Get the script of car which is attached.
-		ScriptDisable = GetComponent<VehicleController> ();
+		CarController = GetComponent<VehicleController> ();
 		// Get the TImer object and its script using tag.
-		TimerStop = GameObject.FindGameObjectWithTag ("Level").GetComponent<TimerReduce> ();
+		LevelTimer = GameObject.FindGameObjectWithTag ("Level").GetComponent<TimerReduce> ();
 
 		// To disable the timer script.
-		TimerStop.enabled = false;
+		LevelTimer.enabled = false;
 		// To disable the car script also.
-		ScriptDisable.enabled = false;
+		CarController.enabled = false;
 		Rigid = true;
 		GetComponent<Rigidbody> ().isKinematic = Rigid;
 	// Countdown texts.
@@ -77,7 +77,7 @@ public class StartCount : MonoBehaviour {
 		GetComponent<Rigidbody> ().isKinematic = Rigid;
 
 		// To enable car script again and to activate the timer again.
-		ScriptDisable.enabled = true;
-		TimerStop.enabled = true;
+		CarController.enabled = true;
+		LevelTimer.enabled = true;
 	}
 }
